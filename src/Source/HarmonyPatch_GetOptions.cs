@@ -1,11 +1,10 @@
 using HarmonyLib;
 using RimWorld;
 using Verse;
+using Verse.AI;
 using UnityEngine;
 using System.Collections.Generic;
 using System.Reflection;
-
-using RimWorld.Planet;
 
 namespace RimTek
 {
