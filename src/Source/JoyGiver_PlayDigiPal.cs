@@ -13,8 +13,7 @@ namespace RimTek
             var hasDigi = pawn?.apparel?.WornApparel?.Any(apparel => apparel.def.defName == "Apparel_DigiPal") == true;
             if (!hasDigi) return null;
 
-            var job = JobMaker.MakeJob(def.jobDef, pawn.Position);
-            return job;
+            return JobMaker.MakeJob(def.jobDef, pawn.Position);
         }
     }
 }
